@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class Blocks : MonoBehaviour {
+
+	private bool	down;
+	private float	TimpAuxDistrugere; 
+
+	public	GameObject	Diamond;
+
+	// Use this for initialization
+	void Start () {
+	
+		down = false;
+		// aux is 0 to 4, so one block in five shows a diamond.
+		int aux = Random.Range (0, 5);
+
+		if (aux == 3) {
+
+			Diamond.SetActive(true);			
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		// Each live block adds to this every frame.
+		if (Ball.Tranzistor < 1)
+			Ball.Tranzistor += 0.0001f;
+
+		if (down == true) {
+
+			if (transform.position.y > 0.2)
+				transform.position -= new Vector3 (0,0.06f,0);
+
+			if (Time.time - TimpAuxDistrugere > 1.4)
+				Object.Destroy (this.gameObject);
+		}
+	}
+
+	void OnTriggerEnter(Collider other)
+	{
+			print (name+ " Collid tricked with"+ other.name  );
+			// Every trigger entry decrements Counter and restarts the destroy delay.
+			down = true;
+			spawner.Counter--;
+			TimpAuxDistrugere = Time.time;  
+	}
+}

@@ -9,8 +9,9 @@ public class BuyCoin : MonoBehaviour
     private static CoinStoreEventHandler handler;
     void Start()
     {
-     
-       
+        if (handler == null)
+            handler = new CoinStoreEventHandler();
+        Soomla.Store.SoomlaStore.Initialize(new CoinAssets());
     }
 
     // Update is called once per frame

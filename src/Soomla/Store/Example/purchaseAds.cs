@@ -28,7 +28,11 @@ namespace Soomla.Store.Example
         }
         void Start()
         {
-        
+            if (instance == null)
+            {
+                instance = this;
+                StoreEvents.OnMarketPurchase += (pvi, purchaseToken, payload, extra) => instance.onMarketPurchase(pvi, payload, null);
+            }
         }
 
         // Update is called once per frame

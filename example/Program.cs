@@ -35,8 +35,8 @@ public static class Program
         {
             case "tap": Engine.Tap(Number(w[1]), Number(w[2])); break;
             case "key": Engine.key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1]); break;
-            case "press": Engine.Press(w[1]); break;
-            case "click": Engine.Click(w[1]); break;
+            case "press": Engine.press = w[1]; break;
+            case "click": Engine.click = w[1]; break;
             case "wait": for (int i = 1; i < Math.Round(Number(w[1]) * 60); i++) Engine.Frame(); break;
             case "load": Application.LoadLevel(w[1]); break;
             case "screen": Screen.width = int.Parse(w[1]); Screen.height = int.Parse(w[2]); break;

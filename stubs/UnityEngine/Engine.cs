@@ -52,8 +52,12 @@ namespace UnityEngine
             tapUsed = false;
         }
 
-        /// <summary>Calls a public method without parameters on each live behaviour that has it, as a UI button would.</summary>
-        public static void Press(string method)
+        /// <summary>For the next frame: a public method without parameters called on each live behaviour that has it, as a UI button would.</summary>
+        public static string press;
+        /// <summary>For the next frame: a tap on the 3D object of that name, which needs a collider.</summary>
+        public static string click;
+
+        private static void Press(string method)
         {
             foreach (MonoBehaviour b in Behaviours())
             {
@@ -62,14 +66,13 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A tap on the 3D object of that name, which needs a collider.</summary>
-        public static void Click(string name)
+        private static void Click(string name)
         {
             GameObject o = GameObject.Find(name);
             if (o != null && o.GetComponent<Collider>() != null) SendAll(o, "OnMouseDown");
         }
 
-        /// <summary>Awake and Start for new behaviours, Update, physics, OnGUI, then destroys and a scene load.</summary>
+        /// <summary>Awake and Start for new behaviours, a press or click, Update, physics, OnGUI, then destroys and a scene load.</summary>
         public static void Frame()
         {
             List<MonoBehaviour> live = Behaviours();
@@ -77,6 +80,9 @@ namespace UnityEngine
                 if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
             foreach (MonoBehaviour b in live)
                 if (!b.started && b.enabled) { b.started = true; Send(b, "Start"); }
+            if (press != null) Press(press);
+            if (click != null) Click(click);
+            press = click = null;
             foreach (MonoBehaviour b in live)
                 if (b.enabled && b.started && b.gameObject.activeInHierarchy) Send(b, "Update");
             PhysicsStep();
@@ -110,6 +116,7 @@ namespace UnityEngine
             Social.progress.Clear();
             pendingLoad = null;
             quit = false;
+            press = click = null;
             key = KeyCode.None;
             tapX = -1;
             Time.time = 0;

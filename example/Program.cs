@@ -49,7 +49,7 @@ public static class Program
 
     static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-    /// <summary>The scene, its texts, the frame's labels and buttons, and a map around the ball.</summary>
+    /// <summary>The scene, its texts and icons, the frame's labels and buttons, and a map around the ball.</summary>
     static void Show()
     {
         Console.WriteLine("[" + Engine.scene + "]");
@@ -58,6 +58,8 @@ public static class Program
             TextMesh t = o.GetComponent<TextMesh>();
             if (t != null && o.renderer.enabled && o.activeInHierarchy) Console.WriteLine("  " + o.name + ": " + t.text);
         }
+        foreach (GameObject o in Engine.objects)
+            if (o.renderer != null && o.GetComponent<TextMesh>() == null && o.activeInHierarchy) Console.WriteLine("  icon: " + o.name);
         foreach (string s in Engine.shown) Console.WriteLine("  gui: " + s);
         GameObject ball = GameObject.Find("Ball");
         if (ball == null) return;

@@ -63,7 +63,8 @@ public static class Program
         foreach (string s in Engine.shown) Console.WriteLine("  gui: " + s);
         GameObject ball = GameObject.Find("Ball");
         if (ball == null) return;
-        Console.WriteLine("  ball at " + ball.transform.position + ", score " + Ball.Score + ", phase " + Ball.Phase + "  (B ball, # block, * diamond; x to the right, z up)");
+        GameObject hero = ball.GetComponent<Ball>().hero;
+        Console.WriteLine("  ball at " + ball.transform.position + (hero ? " carrying " + hero.name : "") + ", score " + Ball.Score + ", phase " + Ball.Phase + "  (B ball, # block, * diamond; x to the right, z up)");
         int bx = (int)Math.Round(ball.transform.position.x), bz = (int)Math.Round(ball.transform.position.z);
         for (int z = bz + 10; z >= bz - 3; z--)
         {

@@ -58,6 +58,7 @@ public class RunTests : Play
         Assert.True(first.transform.position.y < 2.5f);
         Follow(1.5f, () => false);
         Assert.False(first);
+        Assert.False(Logged("sound: game_over"));
         Assert.Contains(Engine.objects, o => o.GetComponent<Blocks>() != null && !laid.Contains(o));
     }
 

@@ -17,8 +17,6 @@ namespace UnityEngine
 
         /// <summary>Removes the object at the end of the frame.</summary>
         public static void Destroy(Object obj) { Engine.doomed.Add((GameObject)obj); }
-
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
@@ -28,8 +26,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -104,7 +100,7 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 eulerAngles { get; set; }
 
-        public Transform parent { get { return _parent; } set { SetParent(value); } }
+        public Transform parent { get { return _parent; } }
 
         public Vector3 position
         {

@@ -198,7 +198,7 @@ public class Ball : MonoBehaviour
 		money.GetComponent<TextMesh>().text = "x" + PlayerPrefs.GetInt("MYMONEY").ToString();
 		
 		//Set Grass color 
-		int idx = UnityEngine.Random.Range(0, 3);
+		int idx = UnityEngine.Random.Range(0, 4);
 		Debug.Log("set grass to " + idx);
 		if (idx == 0)
 		{
@@ -303,8 +303,8 @@ public class Ball : MonoBehaviour
 				ttym1=0;
 			}
 			
-			// dont is set true only in the menu phase; any move beyond 0.3 on x or z from the last
-			// sample clears it and restarts the 7-second wait.
+			// Any move beyond 0.3 on x or z from the last sample clears dont; the timers and dont are
+			// then reset as in the menu phase, so each 7-second wait checks afresh.
 			if(ttym>7 && Phase==2)
 			{
 				if(!(transform.position.x<x+0.3 && transform.position.x>x-0.3))
@@ -319,7 +319,11 @@ public class Ball : MonoBehaviour
 					submitAchievment();
 				}
 				else
+				{
 					ttym=0;
+					ttym1=0;
+					dont=true;
+				}
 			}
 						
 			if (Input.GetKeyDown (KeyCode.Escape) && Phase == 1) { 

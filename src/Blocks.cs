@@ -40,7 +40,8 @@ public class Blocks : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 			print (name+ " Collid tricked with"+ other.name  );
-			// Every trigger entry decrements Counter and restarts the destroy delay.
+			// Only the first trigger entry takes the block off Counter and starts the destroy delay.
+			if (down) return;
 			down = true;
 			spawner.Counter--;
 			TimpAuxDistrugere = Time.time;  

@@ -21,7 +21,7 @@ public class Delay : MonoBehaviour {
 	        }
 	    }
 	    // Once alpha reaches 0 the direction flips and it fades back in until alpha reaches 1.
-	    if (tap.color.a >= 0 && tap.color.a <= 1 && !flag) {
+	    if (tap.color.a <= 1 && !flag) {
 	        tap.color += new Color(0, 0, 0, fadeSpeed);
 	        if (tap.color.a >= 1) {
 	            flag = true;

@@ -26,6 +26,8 @@ public class MenuTests : Play
         Do("wait 0.2");
         Assert.True(Find("menu").transform.position.y > panel);
         Assert.True(Find("tap to play").GetComponent<TextMesh>().color.a < alpha);
+        Do("wait 3");
+        Assert.True(Find("tap to play").GetComponent<TextMesh>().color.a > 0.5f);
         Assert.Equal("BEST: 0", Text("best"));
         Assert.Equal("GAMES PLAYED: 1", Text("played"));
         Assert.Equal("x0", Text("money"));

@@ -35,7 +35,7 @@ public class Ball : MonoBehaviour
 	private bool			_hasLeaderboardData;
 
 	private	bool			_hasAchievementData;
-	private int				a;
+	private int				canPickColor;
 	
 	public	GameObject		hero;
 	private bool            _heroTurnRight;
@@ -218,7 +218,7 @@ public class Ball : MonoBehaviour
 		}
 
 		adonway.gameObject.SetActive(false);		
-		times = 0;
+		adWaitTime = 0;
 		
 		if (PlayerPrefs.GetInt ("best") == 0) {
 			if (!RestoreAndRemove.activated) {
@@ -241,7 +241,7 @@ public class Ball : MonoBehaviour
 			}
 			);
 
-		a=1;
+		canPickColor=1;
 		curScore.renderer.enabled=false;
 		Score=0;
 
@@ -270,59 +270,59 @@ public class Ball : MonoBehaviour
 		}
 	}
 
-	private float ttym = 0;
-	private float ttym1 = 0;
-	private float x=0;
-	private float z=0;
-	bool dont = false;
-	float times = 0f;
+	private float stuckTimer = 0;
+	private float sampleTimer = 0;
+	private float sampleX=0;
+	private float sampleZ=0;
+	bool stuck = false;
+	float adWaitTime = 0f;
 	
 	// Update is called once per frame
 	void Update () {
 		if (AdmobAds.adon == false) {
-			ttym+=Time.deltaTime;
-			ttym1+=Time.deltaTime;
+			stuckTimer+=Time.deltaTime;
+			sampleTimer+=Time.deltaTime;
 			
 			// The menu phase keeps both timers and the stuck flag reset, so the check below counts
 			// from the first tap.
 			if(Phase==1)
 			{
-				ttym=0;
-				ttym1=0;
-				dont=true;
-				x=0;
-				z=0;
+				stuckTimer=0;
+				sampleTimer=0;
+				stuck=true;
+				sampleX=0;
+				sampleZ=0;
 			}
 			
 			// Samples the position once per second of play; the 7-second check compares against
 			// this sample.
-			if(ttym1>1 && Phase==2)
+			if(sampleTimer>1 && Phase==2)
 			{
-				x=transform.position.x;
-				z=transform.position.z;
-				ttym1=0;
+				sampleX=transform.position.x;
+				sampleZ=transform.position.z;
+				sampleTimer=0;
 			}
 			
-			// Any move beyond 0.3 on x or z from the last sample clears dont; the timers and dont are
-			// then reset as in the menu phase, so each 7-second wait checks afresh.
-			if(ttym>7 && Phase==2)
+			// Any move beyond 0.3 on x or z from the last sample clears stuck; the timers and stuck
+			// are then reset as in the menu phase, so each 7-second wait checks afresh.
+			if(stuckTimer>7 && Phase==2)
 			{
-				if(!(transform.position.x<x+0.3 && transform.position.x>x-0.3))
-					dont=false;
+				if(!(transform.position.x<sampleX+0.3 && transform.position.x>sampleX-0.3))
+					stuck=false;
 				
-				if(!(transform.position.z<z+0.3 && transform.position.z>z-0.3))
-					dont=false;
+				if(!(transform.position.z<sampleZ+0.3 && transform.position.z>sampleZ-0.3))
+					stuck=false;
 				
-				if(dont)
+				if(stuck)
 				{
 					Phase=3;
 					submitAchievment();
 				}
 				else
 				{
-					ttym=0;
-					ttym1=0;
-					dont=true;
+					stuckTimer=0;
+					sampleTimer=0;
+					stuck=true;
 				}
 			}
 						
@@ -378,7 +378,7 @@ public class Ball : MonoBehaviour
 			}
 			
 			// A new colour is picked only after the score has sat off a multiple of 50.
-			if(Score%50!=0)a=1;
+			if(Score%50!=0)canPickColor=1;
 			
 
 			// A jump can step over a multiple of 50, so >= with a 50 step still gives one change
@@ -386,9 +386,9 @@ public class Ball : MonoBehaviour
 			if (Score >= colorchangeint) {
 				Sounds.playColor=true;
 				Tranzistor=0;
-				if(a==1)
+				if(canPickColor==1)
 				{
-					a=0;
+					canPickColor=0;
 					CuloareNoua=colors[randomcolor()];
 				}
 				dirlight.color=CuloareNoua;
@@ -413,14 +413,14 @@ public class Ball : MonoBehaviour
 			
 			// Game logic is paused while the ad flag is set; this counts 3 seconds, then clears
 			// it. The cast truncates, e.g. 1.4 s elapsed gives 1.6 and shows WAIT 1.
-			times+=Time.deltaTime;
-			float c=3-times;
+			adWaitTime+=Time.deltaTime;
+			float c=3-adWaitTime;
 			adonway1.GetComponent<TextMesh>().text="WAIT "+(int)c+" SECONDS!";
 			
-			if(times>3)
+			if(adWaitTime>3)
 			{
 				adonway.gameObject.SetActive(false);
-				times=0;
+				adWaitTime=0;
 				AdmobAds.adon = false;
 			}
 		}

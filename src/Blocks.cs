@@ -11,10 +11,10 @@ public class Blocks : MonoBehaviour {
 	void Start () {
 	
 		down = false;
-		// aux is 0 to 4, so one block in five shows a diamond.
-		int aux = Random.Range (0, 5);
+		// roll is 0 to 4, so one block in five shows a diamond.
+		int roll = Random.Range (0, 5);
 
-		if (aux == 3) {
+		if (roll == 3) {
 
 			Diamond.SetActive(true);			
 		}

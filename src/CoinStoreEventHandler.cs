@@ -51,10 +51,10 @@ public class CoinStoreEventHandler {
                 // A missing key reads as 0, so the first purchase starts from zero. A float holds
                 // whole coin counts exactly only up to 16,777,216; above that, additions are
                 // rounded.
-                float get = PlayerPrefs.GetFloat("Coins");
-                Debug.Log("coins = " + get);
-                get = get + 1000;
-                PlayerPrefs.SetFloat("Coins", get);
+                float coins = PlayerPrefs.GetFloat("Coins");
+                Debug.Log("coins = " + coins);
+                coins = coins + 1000;
+                PlayerPrefs.SetFloat("Coins", coins);
             }
             Debug.Log("Added 1000 coins ");
 		}
@@ -65,10 +65,10 @@ public class CoinStoreEventHandler {
             }
             else
             {
-                float get = PlayerPrefs.GetFloat("Coins");
-                Debug.Log("coins = " + get);
-                get = get + 750000;
-                PlayerPrefs.SetFloat("Coins", get);
+                float coins = PlayerPrefs.GetFloat("Coins");
+                Debug.Log("coins = " + coins);
+                coins = coins + 750000;
+                PlayerPrefs.SetFloat("Coins", coins);
             }
             Debug.Log("Added 750000f coins ");
         }
@@ -79,10 +79,10 @@ public class CoinStoreEventHandler {
             }
             else
             {
-                float get = PlayerPrefs.GetFloat("Coins");
-                Debug.Log("coins = " + get);
-                get = get + 300000;
-                PlayerPrefs.SetFloat("Coins", get);
+                float coins = PlayerPrefs.GetFloat("Coins");
+                Debug.Log("coins = " + coins);
+                coins = coins + 300000;
+                PlayerPrefs.SetFloat("Coins", coins);
             }
             Debug.Log("Added 300000f coins ");
         }
@@ -93,10 +93,10 @@ public class CoinStoreEventHandler {
             }
             else
             {
-                float get = PlayerPrefs.GetFloat("Coins");
-                Debug.Log("coins = " + get);
-                get = get + 87500;
-                PlayerPrefs.SetFloat("Coins", get);
+                float coins = PlayerPrefs.GetFloat("Coins");
+                Debug.Log("coins = " + coins);
+                coins = coins + 87500;
+                PlayerPrefs.SetFloat("Coins", coins);
             }
             Debug.Log("Added 87500f coins ");
         }
@@ -107,10 +107,10 @@ public class CoinStoreEventHandler {
             }
             else
             {
-                float get = PlayerPrefs.GetFloat("Coins");
-                Debug.Log("coins = " + get);
-                get = get + 37500;
-                PlayerPrefs.SetFloat("Coins", get);
+                float coins = PlayerPrefs.GetFloat("Coins");
+                Debug.Log("coins = " + coins);
+                coins = coins + 37500;
+                PlayerPrefs.SetFloat("Coins", coins);
             }
             Debug.Log("Added 37500f coins ");
         }
@@ -121,10 +121,10 @@ public class CoinStoreEventHandler {
             }
             else
             {
-                float get = PlayerPrefs.GetFloat("Coins");
-                Debug.Log("coins = " + get);
-                get = get + 11500;
-                PlayerPrefs.SetFloat("Coins", get);
+                float coins = PlayerPrefs.GetFloat("Coins");
+                Debug.Log("coins = " + coins);
+                coins = coins + 11500;
+                PlayerPrefs.SetFloat("Coins", coins);
             }
             Debug.Log("Added 11500f coins ");
         }

@@ -195,7 +195,7 @@ public class Ball : MonoBehaviour
 		hero.transform.Rotate(0, 90, 0);
 		_heroTurnRight = true;
 
-		money.GetComponent<TextMesh>().text = "x" + PlayerPrefs.GetInt("MYMONEY").ToString();
+		money.text = "x" + PlayerPrefs.GetInt("MYMONEY").ToString();
 		
 		//Set Grass color 
 		int idx = UnityEngine.Random.Range(0, 4);
@@ -414,8 +414,7 @@ public class Ball : MonoBehaviour
 			// Game logic is paused while the ad flag is set; this counts 3 seconds, then clears
 			// it. The cast truncates, e.g. 1.4 s elapsed gives 1.6 and shows WAIT 1.
 			adWaitTime+=Time.deltaTime;
-			float c=3-adWaitTime;
-			adonway1.GetComponent<TextMesh>().text="WAIT "+(int)c+" SECONDS!";
+			adonway1.text="WAIT "+(int)(3-adWaitTime)+" SECONDS!";
 			
 			if(adWaitTime>3)
 			{
@@ -474,7 +473,7 @@ public class Ball : MonoBehaviour
 				
 				// Width-to-height ratios between 0.74 and 0.76, about 3:4, use their own button
 				// positions and sizes.
-				if(((float)Screen.width/(float)Screen.height>0.74f)&&((float)Screen.width/(float)Screen.height<0.76f))
+				if(((float)Screen.width/Screen.height>0.74f)&&((float)Screen.width/Screen.height<0.76f))
 				{
 					if(GUI.Button(new Rect(Screen.width*0.13f,Screen.height*0.66f,Screen.width*0.1f,Screen.width*0.1f), string.Empty, GUIStyle.none))
 					{
@@ -544,7 +543,7 @@ public class Ball : MonoBehaviour
 			if (Phase == 2) 
 			{
 				curScore.renderer.enabled=true;
-				curScore.GetComponent<TextMesh>().text = string.Empty + Score;
+				curScore.text = string.Empty + Score;
 				
 				//if left side clicked
 				if(GUI.Button (new Rect (0, 0, Screen.width/2, Screen.height), string.Empty, GUIStyle.none))
@@ -612,7 +611,7 @@ public class Ball : MonoBehaviour
 					Application.OpenURL(IDs.MoreGames);
 				}
 
-				money.GetComponent<TextMesh>().text = "x" + PlayerPrefs.GetInt("MYMONEY").ToString();
+				money.text = "x" + PlayerPrefs.GetInt("MYMONEY").ToString();
 			}
 		}
 	}

@@ -7,7 +7,7 @@ public class FPS : MonoBehaviour {
 	void  Update () {
 		// Exponential moving average: each frame moves 10% toward the latest frame time, smoothing
 		// the readout.
-		deltaTime += (Time.deltaTime - deltaTime) * 1f * 0.1f;
+		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
 	}
 	
 	void  OnGUI () {

@@ -50,7 +50,7 @@ namespace Soomla.Store.Example
             if (Ball.Phase == 1)
             {
                 //Screen ratio (845,1125);f=0.7511
-                if ((((float)Screen.width) / ((float)Screen.height) > 0.74f) && (((float)Screen.width) / ((float)Screen.height) < 0.76f))
+                if (((float)Screen.width / Screen.height > 0.74f) && ((float)Screen.width / Screen.height < 0.76f))
                 {
                    
                     // A width-to-height ratio between 0.74 and 0.76 catches 3:4 portrait screens;

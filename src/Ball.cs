@@ -588,7 +588,7 @@ public class Ball : MonoBehaviour
 				if (GUI.Button (new Rect (Screen.width * 0.24f, Screen.height * 0.41f, Screen.width * 0.53f, Screen.height * 0.1f), string.Empty, GUIStyle.none))
 				{
 					String shareMsg = " Can You Beat My Score '" + PlayerPrefs.GetInt ("best") + "' of "+IDs.APP_NAME+" at game #" +IDs.APP_NAME+ " by NortaVan Studio.\n Extremely addictive game. I can't stop playing it!\n Try Out Yourself: \n";
-					shareMsg += "https://play.google.com/store/apps/details?id=" + IDs.package_name;
+					shareMsg += IDs.APP_URL;
 					Share.CallShare ("Challenge Your Friends!", " AMAZING GAME!\n ",shareMsg );					
 				}
 				//Try again button is clicked

@@ -45,13 +45,12 @@ public class CoinAssets : IStoreAssets {
 
 	public const string COIN_CURRENCY_ITEM_ID                  = "currency_coin";
 	/// <summary>
-	/// The item id must equal COIN_CURRENCY_ITEM_ID, since every pack and good refers to the
-	/// currency through that constant.
+	/// Every pack and good refers to this currency through COIN_CURRENCY_ITEM_ID.
 	/// </summary>
 	public static VirtualCurrency COIN_CURRENCY                = new VirtualCurrency(
 		"Coins", 										  
 		"", 												  
-		"currency_coin"                                     
+		COIN_CURRENCY_ITEM_ID
 		);
 
 	/** Virtual Currency Packs **/
@@ -138,7 +137,7 @@ public class CoinAssets : IStoreAssets {
 	public static VirtualGood MUFFINCAKE_GOOD                 = new SingleUseVG(
 		"Fruit Cake", 									// name
 		"Customers buy a double portion on each purchase of this cake", // description
-		"fruit_cake",                              // item id
+		MUFFINCAKE_ITEM_ID,                              // item id
 		new PurchaseWithVirtualItem(
 			COIN_CURRENCY_ITEM_ID, 225)                   // the way this virtual good is purchased
 		);
@@ -146,7 +145,7 @@ public class CoinAssets : IStoreAssets {
 	public static VirtualGood PAVLOVA_GOOD                 = new SingleUseVG(
 		"Pavlova", 									// name
 		"Gives customers a sugar rush and they call their friends", // description
-		"pavlova",                              // item id
+		PAVLOVA_ITEM_ID,                              // item id
 		new PurchaseWithVirtualItem(
 			COIN_CURRENCY_ITEM_ID, 175)                   // the way this virtual good is purchased
 		);
@@ -154,7 +153,7 @@ public class CoinAssets : IStoreAssets {
 	public static VirtualGood CHOCLATECAKE_GOOD                 = new SingleUseVG(
 		"Chocolate Cake", 									// name
 		"A classic cake to maximize customer satisfaction", // description
-		"chocolate_cake",                              // item id
+		CHOCLATECAKE_ITEM_ID,                              // item id
 		new PurchaseWithVirtualItem(
 			COIN_CURRENCY_ITEM_ID, 250)                   // the way this virtual good is purchased
 		);
@@ -162,7 +161,7 @@ public class CoinAssets : IStoreAssets {
 	public static VirtualGood CREAMCUP_GOOD                 = new SingleUseVG(
 		"Cream Cup", 									// name
 		"Increase bakery reputation with this original pastry", // description
-		"cream_cup",                              // item id
+		CREAMCUP_ITEM_ID,                              // item id
 		new PurchaseWithVirtualItem(
 			COIN_CURRENCY_ITEM_ID, 50)                   // the way this virtual good is purchased
 		);

@@ -20,8 +20,8 @@ public class Diamond : MonoBehaviour {
     {
             if (other.gameObject.name == "Ball" || other.gameObject.name=="fakeball")
         {
-            // Read before the increment so the stored value and the label both show Money+1.
-            int Money = PlayerPrefs.GetInt("MYMONEY");
+            // Read before the increment so the stored value and the label both show money+1.
+            int money = PlayerPrefs.GetInt("MYMONEY");
             Sounds.playDiamond = true;
             Particule.SetActive(true);
             Cifra.SetActive(true);
@@ -29,10 +29,10 @@ public class Diamond : MonoBehaviour {
             // Deactivated, not destroyed, so the object can be reused; score grows by 2 and money
             // by 1.
             gameObject.SetActive(false);
-            PlayerPrefs.SetInt("MYMONEY", Money+1);
+            PlayerPrefs.SetInt("MYMONEY", money+1);
             // Find returns null if no object is named "money", which would throw on the next line.
-            GameObject Txt = GameObject.Find("money");
-            Txt.GetComponent<TextMesh>().text = "x" +(Money+1);
+            GameObject moneyText = GameObject.Find("money");
+            moneyText.GetComponent<TextMesh>().text = "x" +(money+1);
         }
     }
 }

@@ -152,8 +152,8 @@ public class char_shop : MonoBehaviour
       	    // then turned half round on Y.
       	    hero.transform.position += new Vector3(0, -1, 10);
         }
-        Animator ManAnimator = hero.GetComponent<Animator>();
-        ManAnimator.runtimeAnimatorController = Resources.Load("shopanim") as RuntimeAnimatorController;
+        Animator animator = hero.GetComponent<Animator>();
+        animator.runtimeAnimatorController = Resources.Load("shopanim") as RuntimeAnimatorController;
         hero.transform.Rotate(0, 180, 0);
     }
     void updateLabel(int idx)
